@@ -715,7 +715,6 @@ namespace Kamerton
             this.numericUpDown_Model.Name = "numericUpDown_Model";
             this.numericUpDown_Model.Size = new System.Drawing.Size(41, 20);
             this.numericUpDown_Model.TabIndex = 12;
-            this.numericUpDown_Model.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip_PS.SetToolTip(this.numericUpDown_Model, resources.GetString("numericUpDown_Model.ToolTip"));
             this.numericUpDown_Model.Visible = false;
             this.numericUpDown_Model.DoubleClick += new System.EventHandler(this.numericUpDown_ModelNum_DblClick);
@@ -737,7 +736,6 @@ namespace Kamerton
             this.numericUpDown_Profile.Name = "numericUpDown_Profile";
             this.numericUpDown_Profile.Size = new System.Drawing.Size(41, 20);
             this.numericUpDown_Profile.TabIndex = 10;
-            this.numericUpDown_Profile.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip_PS.SetToolTip(this.numericUpDown_Profile, resources.GetString("numericUpDown_Profile.ToolTip"));
             this.numericUpDown_Profile.Visible = false;
             this.numericUpDown_Profile.DoubleClick += new System.EventHandler(this.numericUpDown_Profile_DoubleClick);
@@ -759,7 +757,6 @@ namespace Kamerton
             this.numericUpDown_Timbre.Name = "numericUpDown_Timbre";
             this.numericUpDown_Timbre.Size = new System.Drawing.Size(41, 20);
             this.numericUpDown_Timbre.TabIndex = 10;
-            this.numericUpDown_Timbre.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip_PS.SetToolTip(this.numericUpDown_Timbre, resources.GetString("numericUpDown_Timbre.ToolTip"));
             this.numericUpDown_Timbre.Visible = false;
             this.numericUpDown_Timbre.DoubleClick += new System.EventHandler(this.numericUpDown_Timbre_DblClick);
@@ -781,7 +778,6 @@ namespace Kamerton
             this.numericUpDown_Volume.Name = "numericUpDown_Volume";
             this.numericUpDown_Volume.Size = new System.Drawing.Size(41, 20);
             this.numericUpDown_Volume.TabIndex = 8;
-            this.numericUpDown_Volume.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip_PS.SetToolTip(this.numericUpDown_Volume, resources.GetString("numericUpDown_Volume.ToolTip"));
             this.numericUpDown_Volume.Visible = false;
             this.numericUpDown_Volume.DoubleClick += new System.EventHandler(this.numericUpDown_Volume_DblClick);
@@ -808,7 +804,6 @@ namespace Kamerton
             this.numericUpDown_NewAddress.Name = "numericUpDown_NewAddress";
             this.numericUpDown_NewAddress.Size = new System.Drawing.Size(41, 20);
             this.numericUpDown_NewAddress.TabIndex = 3;
-            this.numericUpDown_NewAddress.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip_PS.SetToolTip(this.numericUpDown_NewAddress, resources.GetString("numericUpDown_NewAddress.ToolTip"));
             this.numericUpDown_NewAddress.Value = new decimal(new int[] {
             2,
@@ -840,7 +835,6 @@ namespace Kamerton
             this.numericUpDown_OldAddress.Name = "numericUpDown_OldAddress";
             this.numericUpDown_OldAddress.Size = new System.Drawing.Size(41, 20);
             this.numericUpDown_OldAddress.TabIndex = 0;
-            this.numericUpDown_OldAddress.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip_PS.SetToolTip(this.numericUpDown_OldAddress, "Введите значение адреса контролируемого ТСЗИ.\r\nДля быстрого указания  адреса сделайте щелчок левой кнопкой \r\nнад нужной ячейкой в таблице адресов справа.");
             this.numericUpDown_OldAddress.Value = new decimal(new int[] {
             1,

@@ -17,7 +17,8 @@ namespace Kamerton
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            // Под Mono надписи с рамкой и AutoSize выводятся только через GDI+ (совместимый режим).
+            Application.SetCompatibleTextRenderingDefault(true);
             // The constructor of Kamerton runs the port search; the form is run only if it is
             // still alive and reports that a device was found.
             Kamerton kamerton = new Kamerton();
