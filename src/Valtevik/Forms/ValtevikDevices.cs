@@ -63,7 +63,7 @@ namespace Valtevik.Forms
             this.button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.button_OK.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.button_OK.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.button_OK.Location = new System.Drawing.Point(222, 120);
+            this.button_OK.Location = new System.Drawing.Point(222, 118);
             this.button_OK.Name = "button_OK";
             this.button_OK.Size = new System.Drawing.Size(100, 26);
             this.button_OK.TabIndex = 2;
@@ -75,7 +75,7 @@ namespace Valtevik.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.AliceBlue;
-            this.ClientSize = new System.Drawing.Size(544, 158);
+            this.ClientSize = new System.Drawing.Size(544, 176);
             this.ControlBox = false;
             this.Controls.Add(this.label_ManyDevice);
             this.Controls.Add(this.comboBox_ValtevikDevices);
