@@ -2214,6 +2214,7 @@ namespace Kamerton
             String str_Response;
             if (AnswerCmd("!" + str_Nn + "41", out str_Response))
             {
+                pwrSrcDataSet.CurrAddress = str_Nn;
                 if (pwrSrcDataSet.CurrRow == null)
                 {
                     if (str_Response !="0000")
