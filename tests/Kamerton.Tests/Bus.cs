@@ -22,6 +22,16 @@ namespace Kamerton.Tests
         /// <summary>Каждый текст - файл концентратора в формате stubs/IrBus.</summary>
         internal Bus(params string[] hubs)
         {
+            try { Start(hubs); }
+            catch
+            {
+                Stop();
+                throw;
+            }
+        }
+
+        private void Start(string[] hubs)
+        {
             string str_IrBus = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IrBus.exe");
             int n = 0;
             foreach (string hub in hubs)
@@ -77,17 +87,25 @@ namespace Kamerton.Tests
 
         public void Dispose()
         {
-            Ui.Run(() =>
+            try
             {
-                Ui.Answers.Clear();
-                Ui.OnVisible = null;
-                if (!Form.IsDisposed)
+                Ui.Run(() =>
                 {
-                    Form.information.Hide();
-                    Form.Close();
-                }
-                Ui.Pump(100);
-            });
+                    Ui.Answers.Clear();
+                    Ui.OnVisible = null;
+                    if (!Form.IsDisposed)
+                    {
+                        Form.information.Hide();
+                        Form.Close();
+                    }
+                    Ui.Pump(100);
+                });
+            }
+            finally { Stop(); }
+        }
+
+        private void Stop()
+        {
             foreach (Process p in list_Socat)
             {
                 if (!p.HasExited) { p.Kill(); }
