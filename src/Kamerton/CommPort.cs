@@ -201,9 +201,10 @@ namespace Kamerton
                     str_Received = "";
                     bool_MessageIsNeeded = false;
                     // Each opened port gets the identification command with a 500 ms reply limit,
-                    // and the loop waits up to another 500 ms for the answer.
+                    // counted from the end of the write; the loop waits for the answer or that
+                    // timeout, so no read is left pending on the port when it is closed.
                     TransmitTX("$01SN", 500);
-                    Waiting(500);
+                    Waiting(1000);
                     temp.Add(str_Received + "=" + str_PortName);
                     //--- Промежуточный справочник
                     PortIndex_Response.Add(int_I, str_Received);
