@@ -106,7 +106,7 @@ namespace Kamerton
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackgroundImage = global::Kamerton.Properties.Resources.bg1;
-            this.ClientSize = new System.Drawing.Size(450, 108);
+            this.ClientSize = new System.Drawing.Size(450, 124);
             this.ControlBox = false;
             this.Controls.Add(this.label_DeviceFind);
             this.Controls.Add(this.label_DeviceCount);
