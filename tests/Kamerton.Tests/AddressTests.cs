@@ -105,23 +105,27 @@ namespace Kamerton.Tests
         }
 
         [Fact]
-        public void J10_ShiftRepeatsDeDuplicationUntilTheUserStops()
+        public void J10_ShiftRepeatsDeDuplicationDroppingVanishedRowsUntilTheUserStops()
         {
             using (Bus bus = new Bus(Hubs.str_Twins))
             {
                 bool bool_Window = false;
                 Ui.Answers.Enqueue("Да");
+                Ui.Answers.Enqueue("Да");
                 Ui.Answers.Enqueue("Нет");
                 Ui.Run(() =>
                 {
                     Ui.OnVisible = f => bool_Window = f is NonDuplication;
+                    // Строка журнала устройства, которого на шине уже нет
+                    bus.Form.pwrSrcDataSet.AddNewRow("77");
                     DeviceTests.Select(bus, 0x20);
                     Ui.Hold(bus.Form, "shift", Keys.Shift, () => DeviceTests.F<Button>(bus, "button_Randomize").PerformClick());
                 });
                 Assert.True(bool_Window);
-                Assert.Equal(2, Ui.Seen.Count);
+                Assert.Equal(3, Ui.Seen.Count);
                 Assert.StartsWith("Нужно подтверждение|", Ui.Seen[0]);
-                Assert.StartsWith("Надо принять решение|Число занятых адресов равно\n3", Ui.Seen[1]);
+                Assert.StartsWith("Необходимо обновить отображение системы|Устройство с адресом\n77\nне ответило", Ui.Seen[1]);
+                Assert.StartsWith("Надо принять решение|Число занятых адресов равно\n3", Ui.Seen[2]);
                 Assert.Equal("*000E", bus.Ask("!0031"));
                 Assert.Equal("01 02 03", Addresses(bus));
             }
