@@ -35,6 +35,8 @@ namespace IrBus
         public string str_Serial = "";
         public string str_Password = "";
         public bool bool_Unlocked;
+        /// <summary>Сколько первых команд "23" изделие отвечает "ok", но не блокирует управление.</summary>
+        public int int_LockRefusals;
         public List<Device> list_Devices = new List<Device>();
         private readonly Random random = new Random();
         //-------------------------
@@ -53,6 +55,7 @@ namespace IrBus
                     case "id": hub.str_Identification = parts[1]; break;
                     case "serial": hub.str_Serial = parts[1]; break;
                     case "password": hub.str_Password = parts[1]; break;
+                    case "lockrefusals": hub.int_LockRefusals = int.Parse(parts[1]); break;
                     case "device":
                         hub.list_Devices.Add(new Device
                         {
@@ -82,7 +85,8 @@ namespace IrBus
             if (str_Command == "13") { return "ok," + str_Serial; }
             if (str_Command == "23")
             {
-                bool_Unlocked = false;
+                if (int_LockRefusals > 0) { int_LockRefusals--; }
+                else { bool_Unlocked = false; }
                 return "ok";
             }
             if (str_Command.StartsWith("23,"))

@@ -89,6 +89,21 @@ namespace Kamerton.Tests
                 Assert.Equal("ok,0", bus.Ask("22"));
                 Ui.Run(() => KamertonForm.commPort_This.PortOnOff());
             }
+            // Первая блокировка не удалась: согласие повторить снова пробует заблокировать
+            Ui.Answers.Enqueue("OK");
+            Ui.Answers.Enqueue("Да");
+            using (Bus bus = new Bus(Hubs.str_All + "lockrefusals 1\n"))
+            {
+                Ui.Run(() =>
+                {
+                    bus.Form.Close();
+                    Assert.True(bus.Form.IsDisposed);
+                    Assert.Single(Ui.Seen.Where(s => s.Contains("Повторить попытку снять блокировку?")));
+                    KamertonForm.commPort_This.PortOnOff();
+                });
+                Assert.Equal("ok,0", bus.Ask("22"));
+                Ui.Run(() => KamertonForm.commPort_This.PortOnOff());
+            }
         }
     }
     //------------------------------------------------------------------------
