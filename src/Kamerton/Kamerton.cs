@@ -2097,10 +2097,10 @@ namespace Kamerton
         private String ReadAlarm(String str_Nn)
         {
             String str_res_temp;
-            AnswerCmd("!" + str_Nn + "10", out str_res_temp);
-            if (str_res_temp!="0") { AnswerCmd("!" + str_Nn + "10", out str_res_temp); }
+            bool bool_Answered = AnswerCmd("!" + str_Nn + "10", out str_res_temp);
+            if (str_res_temp!="0") { bool_Answered = AnswerCmd("!" + str_Nn + "10", out str_res_temp); }
             pwrSrcDataSet.CurrAddress = str_Nn;
-            if (pwrSrcDataSet.CurrRow != null)
+            if (bool_Answered && pwrSrcDataSet.CurrRow != null)
                 { pwrSrcDataSet.CurrAlarm = str_res_temp; }
             return str_res_temp;
         }
@@ -2155,9 +2155,9 @@ namespace Kamerton
         private String ReadModel(String str_Nn)
         {
             String str_Response;
-            AnswerCmd("!" + str_Nn + "40", out str_Response);
+            bool bool_Answered = AnswerCmd("!" + str_Nn + "40", out str_Response);
             pwrSrcDataSet.CurrAddress = str_Nn;
-            if (pwrSrcDataSet.CurrRow != null)
+            if (bool_Answered && pwrSrcDataSet.CurrRow != null)
             { if (pwrSrcDataSet.CurrModel != str_Response)
               { pwrSrcDataSet.CurrModel = str_Response; } }
             return str_Response;
@@ -2557,7 +2557,7 @@ namespace Kamerton
         /// </summary>
         /// <param name="str_CmdText">строка в формате послед.порта</param>
         /// <param name="str_Response">полученный ответ</param>
-        /// <returns>true-ответ получен; false-ответ не получен</returns>
+        /// <returns>true-ответ получен; false-ответ не получен или не имеет ожидаемого формата</returns>
         private bool AnswerCmd(String str_CmdText, out String str_Response)
         {
             if (commPort_This != null && commPort_This.IsOpen)
@@ -2574,12 +2574,14 @@ namespace Kamerton
                     } 
                     else
                     {Valtevik.Forms.ValtevikMsgBoxCall.ShowWarning("Получена строка\n" + str_Response +
-                        "\nне имеющая ожидаемого формата (ждали: '*HHHH<cr>' или '*H<cr>')", "Задумайся над этим...");}
+                        "\nне имеющая ожидаемого формата (ждали: '*HHHH<cr>' или '*H<cr>')", "Задумайся над этим...");
+                     return false;}
                 }
                 else 
                 {
                     Valtevik.Forms.ValtevikMsgBoxCall.ShowWarning("Получена строка\n" + str_Response +
                         "\nне имеющая ожидаемого формата (ждали: '*HHHH<cr>' или '*H<cr>')", "Задумайся над этим...");
+                    return false;
                 }
                 return true;
             }

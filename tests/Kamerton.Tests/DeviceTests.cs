@@ -131,6 +131,13 @@ namespace Kamerton.Tests
                 });
                 Assert.Empty(Ui.Seen);
             }
+            // Ответ неверной формы (тревога из двух цифр) - предупреждение, в журнал не пишется
+            using (Bus bus = new Bus("id !01SN01B1\nserial 1\npassword pass\ndevice 01 00F1 3 3 12 5 7 0\n"))
+            {
+                Assert.Equal("0", Ui.Get(() => Row(bus, "01").Alarm));
+                Assert.Equal("Пауза", Ui.Get(() => F<TextBox>(bus, "textBox_State").Text));
+                Assert.Contains(Ui.Seen, s => s.StartsWith("Задумайся над этим...|Получена строка\n*12\r\n"));
+            }
         }
 
         [Fact]

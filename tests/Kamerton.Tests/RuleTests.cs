@@ -87,7 +87,7 @@ namespace Kamerton.Tests
             Ui.Run(() =>
             {
                 object[] args = { "22", null };
-                Assert.Equal(true, Ui.Call(bus.Form, "AnswerCmd", args));
+                Assert.Equal(false, Ui.Call(bus.Form, "AnswerCmd", args));
                 Assert.Equal("ok,0\r", args[1]);
                 Assert.Equal(true, Ui.Call(bus.Form, "NoAnswerCmd", "!0100"));
             });
