@@ -48,8 +48,7 @@ namespace Kamerton
         private readonly string str_ErrTitle = "Аварийная ситуация!!!";
 
         /// <summary>
-        /// Shared with the writing thread; each new AsyncWriteLine overwrites it, so a write that
-        /// has not finished can send the newer line.
+        /// The last line given to AsyncWriteLine; each writing thread is handed its own line.
         /// </summary>
         public string str_WritingLine;
         
@@ -142,11 +141,11 @@ namespace Kamerton
         public void AsyncWriteLine(string str_Line)
         {
             str_WritingLine = str_Line;
-            thread_Tx = new Thread(new ThreadStart(_T));
+            thread_Tx = new Thread(new ParameterizedThreadStart(_T));
             thread_Tx.Name = "ThreadWriting" + DateTime.Now.ToString("_mm_ss_fff");
             try
             {
-                thread_Tx.Start();
+                thread_Tx.Start(str_Line);
             }
             catch (ThreadStateException x)
             {
@@ -162,21 +161,22 @@ namespace Kamerton
         /// <summary>
         /// Описание для метода, выполняемого в потоке thread_Tx.
         /// </summary>
-        private void _T()
+        private void _T(object obj_Line)
         {
             string str = "";
+            string str_Line = (string)obj_Line;
             try
             {
                 // Carriage returns inside the line are removed, because WriteLine adds NewLine and
                 // an embedded "\r" would split the command into two lines.
-                str_WritingLine = str_WritingLine.Replace("\r", "");
-                WriteLine(str_WritingLine);
-                OnDataTransmitted(str_WritingLine);
+                str_Line = str_Line.Replace("\r", "");
+                WriteLine(str_Line);
+                OnDataTransmitted(str_Line);
             }
             catch (TimeoutException x)
             {
                 str = "Ошибка ввода/вывода с COM-портом.\nПри записи строки="
-                    + str_WritingLine
+                    + str_Line
                     + "\nв модуле _T() возникла ошибка превышения времени =\n" + WriteTimeout.ToString()
                     + " мс, отведённого на запись строки!\n\nСистемное сообщение:\n" + x.Message;
                 if (bool_MessageIsNeeded)
@@ -187,7 +187,7 @@ namespace Kamerton
             catch (InvalidOperationException x)
             {
                 str = "Недопустимая операция с COM-портом.\nВозникла в _T() при записи строки="
-                    + str_WritingLine
+                    + str_Line
                     + "\n\nСистемное сообщение:\n" + x.Message;
                 if (bool_MessageIsNeeded)
                 {

@@ -1,4 +1,6 @@
+using System.Collections.Concurrent;
 using System.Linq;
+using System.Threading;
 using Xunit;
 using KamertonForm = Kamerton.Kamerton;
 
@@ -20,6 +22,13 @@ namespace Kamerton.Tests
                 Assert.True(bus.Form.DeviceIsFind);
                 Assert.Matches(@"^Соната-ИП3  \(арт\. 30301\)\[/dev/ttyUSB\d+\]$", bus.Form.Text);
                 Assert.Empty(Ui.Seen);
+                // Две записи подряд: каждый поток записи передаёт свою строку
+                ConcurrentQueue<string> sent = new ConcurrentQueue<string>();
+                KamertonForm.commPort_This.event_DataTransmitted += (port, str) => sent.Enqueue(str);
+                KamertonForm.commPort_This.AsyncWriteLine("!0130");
+                KamertonForm.commPort_This.AsyncWriteLine("!0120");
+                for (int i = 0; i < 100 && sent.Count < 2; i++) { Thread.Sleep(20); }
+                Assert.Equal(new[] { "!0120", "!0130" }, sent.OrderBy(str => str));
             }
         }
 
