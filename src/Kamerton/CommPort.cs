@@ -135,10 +135,12 @@ namespace Kamerton
             //--- Завершить при обнаружении отсоединения блока от открытого порта
             if (this.IsOpen)
             {
-                // While the port is open, CTS high means the unit is connected again; CTS low
-                // means it was unplugged, and the process exits.
+                // While the port is open, a CTS change to high means the unit is connected again;
+                // other lines changing while CTS is high say nothing. CTS low means it was
+                // unplugged, and the process exits.
                 if (this.CtsHolding)
                 {
+                    if (e.EventType != SerialPinChange.CtsChanged) { return; }
                     str_MessText = "Произошло восстановление соединения управляемого блока с COM-портом.\n";
                     ValtevikMsgBoxCall.ShowMessage(str_MessText, str_MessTitle);
                 }

@@ -647,7 +647,7 @@ namespace Kamerton
                 e.CellStyle.BackColor = Color.FromArgb((int)255, (int)255, (int)230, (int)230);
                 e.CellStyle.ForeColor = Color.DarkRed;
             }
-            e.CellStyle.ForeColor = Color.DarkBlue;
+            else { e.CellStyle.ForeColor = Color.DarkBlue; }
             e.CellStyle.Font = font_Old;
 
             Color Hive = Color.FromArgb(255, 240, 240, 240);
@@ -1717,9 +1717,9 @@ namespace Kamerton
                 int i = int.Parse(str_Response, NumberStyles.HexNumber);
                 if (i == 0)
                 {
-                    // Code 0 hides the alarm box only while the state picture is the generating
-                    // icon.
-                    textBox_Alarm.Visible = !(pictureBox_State.Image==global::Kamerton.Properties.Resources.Audio);
+                    // Code 0 hides the alarm box only while the state shown is noise generation
+                    // (each resource read gives a new image, so the picture can't be compared).
+                    textBox_Alarm.Visible = !(textBox_State.Text == str_NoiseState);
                 }
                 else if (i == 1)
                 {
@@ -3207,7 +3207,7 @@ namespace Kamerton
                     { state = str_NoiseState; }
                     else if (SCRow.State == "3")
                     {
-                        if ((SCRow.SubStateIndex) == 1) { state = str_PauseState; }
+                        if (SCRow.SubStateIndex == 0 || SCRow.SubStateIndex == 1) { state = str_PauseState; }
                         else if (SCRow.SubStateIndex == 2)
                         { state = str_BeaconState; }
                         else
@@ -3224,7 +3224,7 @@ namespace Kamerton
                     {
                         if (SCRow.State == "3" || SCRow.State == "A" || SCRow.State == "B")
                         {
-                            if (SCRow.SubStateIndex == 1) { state = str_PauseState; }
+                            if (SCRow.SubStateIndex == 0 || SCRow.SubStateIndex == 1) { state = str_PauseState; }
                             else if (SCRow.SubStateIndex == 2)
                             {state = str_BeaconState; }
                             else

@@ -107,7 +107,7 @@ namespace Kamerton.Tests
                 {
                     bus.Form.Close();
                     Assert.True(bus.Form.IsDisposed);
-                    Assert.Single(Ui.Seen.Where(s => s.Contains("Повторить попытку снять блокировку?")));
+                    Assert.Single(Ui.Seen, s => s.Contains("Повторить попытку снять блокировку?"));
                     KamertonForm.commPort_This.PortOnOff();
                 });
                 Assert.Equal("ok,0", bus.Ask("22"));
