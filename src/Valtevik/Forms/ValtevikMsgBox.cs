@@ -48,6 +48,10 @@ namespace Valtevik.Forms {
 			if (disposing && this.components != null) {
 				this.components.Dispose();
 			}
+			if (disposing) {
+				this.graphics_ValtevikMsgBox.Dispose();
+				this.font_MsgText.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -109,7 +113,7 @@ namespace Valtevik.Forms {
 			if (this.bool_PaintIsNeeded && this.brush_Main != null) {
 				e.Graphics.FillRectangle(this.brush_Main, e.ClipRectangle);
 			}
-			e.Graphics.DrawString(this.str_MsgText, this.font_MsgText, new SolidBrush(Color.Black), new RectangleF(new PointF(88F, 16F), this.sizeF));
+			e.Graphics.DrawString(this.str_MsgText, this.font_MsgText, Brushes.Black, new RectangleF(new PointF(88F, 16F), this.sizeF));
 		}
 	}
 }

@@ -244,7 +244,7 @@ namespace Valtevik.Forms
                 msgBox.brush_Main = brush_Filling;
             }
             msgBox.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            return msgBox.ShowDialog();
+            using (msgBox) { return msgBox.ShowDialog(); }
         }
         //-------------------------
         /// <summary>
